@@ -7,11 +7,7 @@ using System.Windows.Forms;
 using DBHelper;
 using Models;
 using Common;
-using Sunny.UI.Demo.App_Code.Config;
-using Sunny.UI.Demo.Page;
 using Sunny.UI.Demo.App_Code;
-using Sunny.UI.Demo.Page.Debug;
-using Sunny.UI.Demo.UserControl;
 
 namespace Sunny.UI.Demo
 {
@@ -53,6 +49,7 @@ namespace Sunny.UI.Demo
                 FMain.newGroup.DeviceNo = baseModel.DeviceNo;
                 FMain.newGroup.CreateTime = DateTime.Now;
                 FMain.newGroup.SensorType = baseModel.SensorType;
+                FMain.newGroup.CollectionType = baseModel.CollectionType;
                 FMain.newGroup.StartUpMode = baseModel.StartUpType;
                 FMain.newGroup.ShutDownMode = baseModel.DeviceState;
                 FMain.newGroup.RecordInterval = secondInterval;
@@ -298,19 +295,19 @@ namespace Sunny.UI.Demo
 
                         if (humiWarnSet.Count > 0 && humiLmWarnSet.Count > 0)
                         {
-                            // Humidity limits are inclusive here (>= and <=), unlike temperature,
-                            // while CheckValueIsNormal below still compares strictly.
-                            hsList = humiRec.FindAll(r => r.Humidity >= hhVal || r.Humidity <= hlVal).OrderBy(r => r.ID).ToList();
+                            // Humidity limits are exclusive too: a reading equal to a threshold is
+                            // not over the limit.
+                            hsList = humiRec.FindAll(r => r.Humidity > hhVal || r.Humidity < hlVal).OrderBy(r => r.ID).ToList();
                             flag = 0;
                         }
                         else if (humiWarnSet.Count > 0 && humiLmWarnSet.Count == 0)
                         {
-                            hsList = humiRec.FindAll(r => r.Humidity >= hhVal).OrderBy(r => r.ID).ToList();
+                            hsList = humiRec.FindAll(r => r.Humidity > hhVal).OrderBy(r => r.ID).ToList();
                             flag = 1;
                         }
                         else if (humiWarnSet.Count == 0 && humiLmWarnSet.Count > 0)
                         {
-                            hsList = humiRec.FindAll(r => r.Humidity <= hlVal).OrderBy(r => r.ID).ToList();
+                            hsList = humiRec.FindAll(r => r.Humidity < hlVal).OrderBy(r => r.ID).ToList();
                             flag = -1;
                         }
 

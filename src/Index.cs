@@ -4,7 +4,6 @@ using System.Globalization;
 using System.Linq;
 using System.Text;
 using System.Windows.Forms;
-using App_Code;
 using Common;
 using Models;
 
@@ -102,7 +101,7 @@ namespace Sunny.UI.Demo
                                 int maxCapacity = (bytes[23] << 24) + (bytes[24] << 16) + (bytes[25] << 8) + bytes[26];
                                 baseEnableModel.DeviceType = deviceType.Replace("\0", "").Trim();
                                 baseEnableModel.MaxCapacity = maxCapacity;
-                                baseEnableModel.ExternalSensorEnable = 18;
+                                baseEnableModel.ExternalSensorEnable = bytes[27];
                                 baseEnableModel.PauseFunEnable = bytes[28];
                                 baseEnableModel.RepeatStartEnable = bytes[29];
                                 baseEnableModel.TempReportEnable = bytes[30];
@@ -192,7 +191,7 @@ namespace Sunny.UI.Demo
                                 }
                                 baseModel.ShutdownType = bytes[23];
                                 baseModel.TemperatureUnit = bytes[24];
-                                baseModel.CollectionType = 2;
+                                baseModel.CollectionType = bytes[25];
                                 baseModel.TimeFormat = bytes[26];
                                 baseModel.ReportFormat = bytes[27];
                                 baseModel.Language = bytes[28];
@@ -200,7 +199,7 @@ namespace Sunny.UI.Demo
                                 baseModel.TempReport = bytes[32];
                                 baseModel.PauseFunction = bytes[33];
                                 baseModel.RepeatUse = bytes[34];
-                                baseModel.SensorType = 2;
+                                baseModel.SensorType = bytes[35];
                                 baseModel.RemainingPower = bytes[36];
 
                                 string year = bytes[37].ToString().PadLeft(2, '0');
@@ -257,9 +256,9 @@ namespace Sunny.UI.Demo
                                     }
                                     else
                                     {
-                                        // When seconds are enabled, the interval is scaled by 6
-                                        // instead of 60 in this back-calculation.
-                                        baseModel.StartTime = localNow.AddSeconds(baseModel.RecordCount * baseModel.Interval * 6 * -1).ToString(shortFormat);
+                                        // When seconds are enabled, the interval is in tens of
+                                        // seconds.
+                                        baseModel.StartTime = localNow.AddSeconds(baseModel.RecordCount * baseModel.Interval * 10 * -1).ToString(shortFormat);
                                     }
                                 }
                                 executeCommandArray[1] = commandArray[1];
