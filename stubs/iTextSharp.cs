@@ -19,7 +19,7 @@ namespace iTextSharp.text
         }
 
         public float Width { get; }
-        public float Height { get; }
+        internal float Height { get; }
     }
 
     public static class PageSize
@@ -278,8 +278,7 @@ namespace iTextSharp.text.pdf
         private double dashPhase;
         private double textX;
         private double textY;
-        private XGraphicsPath path = new XGraphicsPath();
-        private XPoint current;
+        private List<List<XPoint>> path = new List<List<XPoint>>();
 
         internal PdfContentByte(Document document)
         {
@@ -292,7 +291,7 @@ namespace iTextSharp.text.pdf
             fill = new XSolidBrush(XColors.Black);
             lineWidth = 1;
             dashOff = 0;
-            path = new XGraphicsPath();
+            path = new List<List<XPoint>>();
         }
 
         private double Top(double y)
@@ -359,15 +358,12 @@ namespace iTextSharp.text.pdf
 
         public void MoveTo(float x, float y)
         {
-            path.StartFigure();
-            current = new XPoint(x, Top(y));
+            path.Add(new List<XPoint> { new XPoint(x, Top(y)) });
         }
 
         public void LineTo(float x, float y)
         {
-            XPoint next = new XPoint(x, Top(y));
-            path.AddLine(current, next);
-            current = next;
+            path[path.Count - 1].Add(new XPoint(x, Top(y)));
         }
 
         /// <summary>
@@ -383,8 +379,11 @@ namespace iTextSharp.text.pdf
                 pen.DashPattern = new[] { dashOn / lineWidth, dashOff / lineWidth };
                 pen.DashOffset = dashPhase / lineWidth;
             }
-            document.Graphics.DrawPath(pen, path);
-            path = new XGraphicsPath();
+            foreach (List<XPoint> line in path)
+            {
+                if (line.Count > 1) document.Graphics.DrawLines(pen, line.ToArray());
+            }
+            path = new List<List<XPoint>>();
         }
 
         public void AddImage(Image image)
