@@ -110,5 +110,172 @@ namespace LoggerApp.Tests
             Assert.Equal("120300042A", Text("uiLabel6"));
             Assert.Equal("30", Text("uiTextBox11"));
         }
+        [Fact]
+        public void SavingWritesTheFormToTheLoggerAndReadsItBack()
+        {
+            Ui.Plug(Ui.Sample());
+            Ui.Run(() =>
+            {
+                Ui.Control<TextBox>("uiTextBox11").Text = "90";
+                Ui.Control<ComboBox>("uiComboBox15").SelectedValue = 10;
+                // L2: temperature under -5 for 1 h 30 min in all.
+                Ui.Control<CheckBox>("uiCheckBox5").Checked = true;
+                Ui.Control<ComboBox>("uiComboBox8").SelectedValue = 32;
+                Ui.Control<TextBox>("uiTextBox19").Text = "-5";
+                Ui.Control<RadioButton>("uiRadioButton20").Checked = true;
+                Ui.Control<TextBox>("uiTextBox28").Text = "1";
+                Ui.Control<TextBox>("uiTextBox27").Text = "30";
+                Ui.Control<TextBox>("uiTextBox7").Text = "12";
+                Ui.Control<TextBox>("uiTextBox3").Text = "doc1";
+                Ui.Control<RichTextBox>("uiRichTextBox1").Text = "New note";
+            });
+            Ui.Begin(() => Ui.Control<Button>("uiButton1").PerformClick());
+            Assert.Equal("Write these settings to the logger?", Ui.Answer());
+            Assert.Equal("The settings were written to the logger.", Ui.Answer());
+            string log = Text("uiRichTextBox2");
+            Assert.True(log.IndexOf("AAD1") >= 0 && log.IndexOf("AAD1") < log.IndexOf("AAD2") && log.IndexOf("AAD2") < log.IndexOf("AAD3"));
+            Dictionary<string, string> state = Ui.ReadState();
+            Assert.Equal("90", state["WorkDays"]);
+            Assert.Equal("10", state["Interval"]);
+            Assert.Equal("12", state["SoftPassword"]);
+            Assert.Equal("doc1", state["DocPassword"]);
+            Assert.Equal("New note", state["TripNote"]);
+
+            // The page reads the logger again, now behind its new password.
+            Assert.Equal("Enter the logger password", Ui.Answer("12"));
+            Ui.WaitFor(() => (bool)Ui.Get(Ui.Page, "newRecordIsSave"), "the trip to be downloaded");
+            Assert.Equal("90", Text("uiTextBox11"));
+            Assert.Equal("10", Text("uiComboBox15"));
+            Assert.True(Ui.Run(() => Ui.Control<CheckBox>("uiCheckBox5").Checked && Ui.Control<RadioButton>("uiRadioButton20").Checked));
+            Assert.Equal("-5", Text("uiTextBox19"));
+            Assert.Equal("Cumulative", Text("uiComboBox8"));
+            Assert.Equal("1", Text("uiTextBox28"));
+            Assert.Equal("30", Text("uiTextBox27"));
+            Assert.Equal("doc1", Text("uiTextBox3"));
+            Assert.Equal("New note", Text("uiRichTextBox1"));
+        }
+
+        [Fact]
+        public void SavingSendsNothingWhenCancelledRefusedOrWithoutALogger()
+        {
+            Ui.Plug(Ui.Sample());
+            Ui.Begin(() => Ui.Control<Button>("uiButton1").PerformClick());
+            Ui.Answer(ok: false);
+            Ui.Run(() => Ui.Control<TextBox>("uiTextBox11").Text = "");
+            Ui.Begin(() => Ui.Control<Button>("uiButton1").PerformClick());
+            Assert.Equal("Work days must be a whole number from 1 to 400.", Ui.Answer());
+            System.Threading.Thread.Sleep(500);
+            Assert.DoesNotContain("AAD1", Text("uiRichTextBox2"));
+            Assert.Equal("60", Ui.ReadState()["WorkDays"]);
+
+            Ui.Unplug();
+            Ui.Begin(() => Ui.Control<Button>("uiButton1").PerformClick());
+            Assert.Equal("The logger is not connected.", Ui.Answer());
+        }
+
+        [Fact]
+        public void CheckDataRefusesWhatTheWritersCannotEncode()
+        {
+            Ui.Plug(Ui.Sample());
+            Func<string, Action, string> check = (control, change) => Ui.Run(() =>
+            {
+                Control target = Ui.Control<Control>(control);
+                object value = target is ComboBox box ? box.SelectedValue : target.Text;
+                change();
+                string result = (string)Ui.Call(Ui.Page, "CheckData");
+                if (target is ComboBox combo)
+                    combo.SelectedValue = value;
+                else
+                    target.Text = (string)value;
+                return result;
+            });
+            Action<string> clear = name => Ui.Control<ComboBox>(name).SelectedItem = null;
+            Assert.Equal("right", check("uiTextBox11", () => { }));
+            Assert.Equal("Work days must be a whole number from 1 to 400.", check("uiTextBox11", () => Ui.Control<TextBox>("uiTextBox11").Text = "401"));
+            Assert.Equal("Choose the record interval.", check("uiComboBox15", () => clear("uiComboBox15")));
+            Assert.Equal("Choose the time zone.", check("uiComboBox2", () => clear("uiComboBox2")));
+            Assert.Equal("Choose the start mode.", check("uiComboBox10", () => clear("uiComboBox10")));
+            Assert.Equal("Choose the time format.", check("uiComboBox1", () => clear("uiComboBox1")));
+            Assert.Equal("Choose the report format.", check("uiComboBox3", () => clear("uiComboBox3")));
+            Assert.Equal("Enter the start time as yyyy-MM-dd HH:mm.", check("uiComboBox10", () => Ui.Control<ComboBox>("uiComboBox10").SelectedValue = 4));
+            Assert.Equal("Choose the alarm type of each checked alarm.", check("uiComboBox6", () => clear("uiComboBox6")));
+            // A temperature limit is also sent as one byte; a humidity limit only in tenths.
+            Assert.Equal("Each alarm limit must be a whole number the logger can hold (temperature -255 to 255, humidity -3276 to 3276).",
+                check("uiTextBox17", () => Ui.Control<TextBox>("uiTextBox17").Text = "256"));
+            Assert.Equal("right", check("uiTextBox8", () => Ui.Control<TextBox>("uiTextBox8").Text = "300"));
+            Assert.Equal("Each alarm delay must be whole hours and minutes, at most 65535 minutes in all.",
+                check("uiTextBox23", () => Ui.Control<TextBox>("uiTextBox23").Text = "1.5"));
+            Assert.Equal("A password may be at most 6 bytes.", check("uiTextBox3", () => Ui.Control<TextBox>("uiTextBox3").Text = "1234567"));
+            Assert.Equal("The trip description may be at most 50 bytes.", check("uiRichTextBox1", () => Ui.Control<RichTextBox>("uiRichTextBox1").Text = new string('x', 51)));
+        }
+
+        [Fact]
+        public void OverrunCountsExcursionsAndFiresSingleOrCumulativeAlarms()
+        {
+            Ui.Plug(Ui.Sample());
+            Ui.Run(() =>
+            {
+                // At 5 minutes a reading, 30 °C at IDs 9-12 and 20 and a pause at 25: two excursions over
+                // 25 °C, 25 minutes in all, the longest 20.
+                List<PackageRecordModel> saved = FMain.newRecordList;
+                FMain.newRecordList = Enumerable.Range(0, 30).Select(n => new PackageRecordModel
+                {
+                    ID = n,
+                    Temperature = (n >= 9 && n <= 12) || n == 20 ? 30f : n == 25 ? Export.pauseVal : 20f,
+                    Humidity = 50f
+                }).ToList();
+                Func<int, int, int, OverrunModel> overrun = (isHigh, type, delay) => (OverrunModel)Ui.Call(Ui.Page, "GetOverrun",
+                    new AlarmConfig { IsHeighAlarm = isHigh, RecordType = 0, ThresholdValue = isHigh == 1 ? 25 : 21, AlarmType = type, AlarmDelay = delay });
+                OverrunModel single = overrun(1, 16, 20);
+                Assert.Equal(1500, single.Duration);
+                Assert.Equal(2, single.Times);
+                Assert.False(single.Warning);
+                Assert.True(overrun(1, 16, 19).Warning);
+                Assert.True(overrun(1, 32, 24).Warning);
+                Assert.False(overrun(1, 32, 25).Warning);
+                // Under 21 °C: four runs of 20 °C readings, split by the highs and the pause.
+                OverrunModel low = overrun(0, 32, 0);
+                Assert.Equal(4, low.Times);
+                Assert.Equal(7200, low.Duration);
+                FMain.newRecordList = saved;
+            });
+        }
+
+        [Fact]
+        public void FlagsAndTypesComeFromTheLoggersFrames()
+        {
+            // Temperature only, an external sensor forced by capability 17, an inner probe.
+            Ui.Plug(Ui.Sample("CollectionType=0", "ExternalSensorEnable=17", "SensorType=1"));
+            Assert.Equal(0, FMain.newGroup.CollectionType);
+            Assert.Equal(1, FMain.newGroup.SensorType);
+            Assert.Equal("", Text("uiMarkLabel3"));
+            Ui.Begin(() => Ui.Control<Button>("uiButton1").PerformClick());
+            Ui.Answer();
+            Ui.Answer();
+            Assert.Equal("2", Ui.ReadState()["CollectionType"]);
+        }
+
+        [Fact]
+        public void AStartTimeThatDoesNotParseIsWorkedBackInTensOfSeconds()
+        {
+            // 40 readings at 6 tens of seconds end now, in the logger's UTC+8.
+            Ui.Plug(Ui.Sample("SecondEnable=1", "Interval=6", "StartTime=00-00-00 00:00:00"));
+            DateTime expected = DateTime.UtcNow.AddHours(8).AddSeconds(-40 * 60);
+            DateTime start = DateTime.ParseExact(Text("uiMarkLabel20"), "yyyy-MM-dd HH:mm:ss", null);
+            Assert.InRange((start - expected).TotalSeconds, -60, 60);
+        }
+
+        [Fact]
+        public void AHumidityEqualToItsLimitIsNotAnAlarm()
+        {
+            // ID 5 sits exactly on the 70 % limit; ID 19 is the first reading over it.
+            Dictionary<string, string> state = Ui.Sample();
+            List<string> readings = state["Readings"].Split(',').ToList();
+            readings[5] = "23.0/70.0";
+            state["Readings"] = string.Join(",", readings);
+            Ui.Plug(state);
+            Assert.Equal("2026-12-01 09:35:00", Text("uiMarkLabel6"));
+            Assert.Equal(19, FMain.newGroup.HumiFirstOverLimit);
+        }
     }
 }

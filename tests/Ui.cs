@@ -67,7 +67,7 @@ namespace LoggerApp.Tests
             DateTime end = DateTime.Now.AddSeconds(seconds);
             while (!Run(condition))
             {
-                Assert.True(DateTime.Now < end, "timed out waiting for " + what + Run(() => string.Join("|", Application.OpenForms.Cast<Form>().Select(f => f.GetType().Name + f.Modal + f.Visible + f.Text))) + Run(() => Control<Control>("uiRichTextBox2").Text));
+                Assert.True(DateTime.Now < end, "timed out waiting for " + what);
                 Thread.Sleep(100);
             }
         }
