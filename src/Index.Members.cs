@@ -410,8 +410,9 @@ namespace Sunny.UI.Demo
         {
             Bitmap chart = new Bitmap(1100, 520);
             Rectangle area = new Rectangle(60, 30, 1010, 440);
-            List<RecordModel4Export> valid = records.Where(r => r.Temperature != Export.pauseVal && r.Temperature != Export.wrongVal).ToList();
-            List<float> values = valid.Select(r => r.Temperature).Concat(withHumidity ? valid.Select(r => r.Humidity) : new float[0]).ToList();
+            // The positions of the readings that are neither pauses nor errors.
+            List<int> valid = Enumerable.Range(0, records.Count).Where(n => records[n].Temperature != Export.pauseVal && records[n].Temperature != Export.wrongVal).ToList();
+            List<float> values = valid.Select(n => records[n].Temperature).Concat(withHumidity ? valid.Select(n => records[n].Humidity) : new float[0]).ToList();
             using (Graphics g = Graphics.FromImage(chart))
             using (Font font = new Font(FontFamily.GenericSansSerif, 10f))
             {
@@ -433,14 +434,14 @@ namespace Sunny.UI.Demo
                 g.DrawString(records[0].TheTime.ToString(FMain.standardDateTimeFormat), font, Brushes.Black, area.Left, area.Bottom + 10);
                 string end = records[records.Count - 1].TheTime.ToString(FMain.standardDateTimeFormat);
                 g.DrawString(end, font, Brushes.Black, area.Right - g.MeasureString(end, font).Width, area.Bottom + 10);
-                Func<RecordModel4Export, float, PointF> point = (r, v) => new PointF(
-                    area.Left + area.Width * records.IndexOf(r) / (float)Math.Max(records.Count - 1, 1),
+                Func<int, float, PointF> point = (n, v) => new PointF(
+                    area.Left + area.Width * n / (float)Math.Max(records.Count - 1, 1),
                     area.Bottom - area.Height * (v - min) / (max - min));
                 if (valid.Count > 1)
                 {
-                    g.DrawLines(Pens.Red, valid.Select(r => point(r, r.Temperature)).ToArray());
+                    g.DrawLines(Pens.Red, valid.Select(n => point(n, records[n].Temperature)).ToArray());
                     if (withHumidity)
-                        g.DrawLines(Pens.Blue, valid.Select(r => point(r, r.Humidity)).ToArray());
+                        g.DrawLines(Pens.Blue, valid.Select(n => point(n, records[n].Humidity)).ToArray());
                 }
             }
             return chart;
