@@ -45,6 +45,7 @@ namespace Sunny.UI.Demo
         private string currDateFormat = FMain.standardDateTimeFormat;
         private float pauseVal = Export.pauseVal;
         private float wrongVal = Export.wrongVal;
+        // No reading: the lowest signed 16-bit value in tenths, which no sensor gives.
         private float nullVal = -3276.8f;
 
         public Index()
@@ -159,7 +160,7 @@ namespace Sunny.UI.Demo
         {
             if (block[1] == 0xFF)
                 return;
-            PasswordModel password = new PasswordModel() { Type = block[0], Value = Encoding.Default.GetString(block, 2, Math.Min((int)block[1], 6)) };
+            PasswordModel password = new PasswordModel() { Type = block[0], Value = Encoding.Default.GetString(block, 2, block[1]) };
             if (block[0] == 1)
                 SoftPasswordSet = password;
             else if (block[0] == 2)
