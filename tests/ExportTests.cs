@@ -11,6 +11,7 @@ namespace LoggerApp.Tests
     /// <summary>
     /// The export dialog, opened from the logger page on the downloaded sample trip.
     /// </summary>
+    [Collection("UI")]
     public class ExportTests
     {
         /// <summary>

@@ -13,6 +13,7 @@ namespace LoggerApp.Tests
     /// <summary>
     /// The logger page, driven through its own code with the simulated logger.
     /// </summary>
+    [Collection("UI")]
     public class IndexTests
     {
         private static string Text(string name) => Ui.Run(() => Ui.Control<Control>(name).Text);

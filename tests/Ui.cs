@@ -13,6 +13,16 @@ using Xunit;
 namespace LoggerApp.Tests
 {
     /// <summary>
+    /// Every test drives the one main window; the window's thread ends with the last test, so that
+    /// the test domain can unload.
+    /// </summary>
+    [CollectionDefinition("UI")]
+    public class UiCollection : ICollectionFixture<UiCollection>, IDisposable
+    {
+        public void Dispose() => Ui.Stop();
+    }
+
+    /// <summary>
     /// The program's main window on its own UI thread, shared by every test, and the simulated
     /// logger's state file that plugs a logger in while it exists.
     /// </summary>
@@ -21,6 +31,7 @@ namespace LoggerApp.Tests
         public static readonly string Folder = AppDomain.CurrentDomain.BaseDirectory;
         public static readonly string LoggerFile = Path.Combine(Folder, "logger.txt");
         private static FMain main;
+        private static Thread thread;
 
         public static FMain Main
         {
@@ -41,7 +52,7 @@ namespace LoggerApp.Tests
             File.Delete(LoggerFile);
             File.Delete("LoggerData.db");
             ManualResetEvent shown = new ManualResetEvent(false);
-            Thread thread = new Thread(() =>
+            thread = new Thread(() =>
             {
                 FMain form = new FMain();
                 form.Shown += (s, e) => { main = form; shown.Set(); };
@@ -51,6 +62,15 @@ namespace LoggerApp.Tests
             thread.IsBackground = true;
             thread.Start();
             Assert.True(shown.WaitOne(60000), "the main window did not open");
+        }
+
+        public static void Stop()
+        {
+            if (main == null)
+                return;
+            Unplug();
+            main.BeginInvoke(new Action(Application.ExitThread));
+            thread.Join(30000);
         }
 
         public static T Run<T>(Func<T> func) => (T)Main.Invoke(func);
