@@ -105,19 +105,22 @@ namespace Sunny.UI.Demo
         /// <summary>
         /// Opens the logger when it is plugged in, and starts the read chain whenever a connected
         /// logger has not been read: at first, after it comes back, after a save and after a
-        /// refused password.
+        /// refused password. Without a logger there is no trip to export.
         /// </summary>
         private void timer1_Tick(object sender, EventArgs e)
         {
-            if (!FMain.deviceConnected && HIDDevice.getConnectedDevices().Any(d => d.VID == VID && d.PID == PID))
+            if (!FMain.deviceConnected)
             {
+                SetAllButtonEnabled(1);
+                if (!HIDDevice.getConnectedDevices().Any(d => d.VID == VID && d.PID == PID))
+                    return;
                 device?.close();
                 device = new HIDDevice(VID, PID);
                 device.dataReceived += device_dataReceived;
                 FMain.deviceConnected = true;
                 pageIsLoaded = false;
             }
-            if (FMain.deviceConnected && !pageIsLoaded)
+            if (!pageIsLoaded)
             {
                 pageIsLoaded = true;
                 SetAllButtonEnabled(0);

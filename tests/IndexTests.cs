@@ -102,7 +102,9 @@ namespace LoggerApp.Tests
         public void UnpluggingClearsThePageAndPluggingInReadsAgain()
         {
             Ui.Plug(Ui.Sample());
+            Assert.True(Ui.Run(() => Ui.Control<Button>("uiButton2").Enabled));
             Ui.Unplug();
+            Ui.WaitFor(() => !Ui.Control<Button>("uiButton2").Enabled, "the export button to be disabled");
             Assert.Equal("N/A", Text("uiLabel6"));
             Assert.Equal("", Text("uiTextBox11"));
             Assert.Equal("", Text("uiMarkLabel22"));
