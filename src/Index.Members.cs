@@ -68,34 +68,36 @@ namespace Sunny.UI.Demo
 
         private void Index_Load(object sender, EventArgs e)
         {
-            BindList(uiComboBox11, Enumerable.Range(0, 24), v => v.ToString());
-            BindList(uiComboBox15, Enumerable.Range(0, 60), v => v.ToString());
-            BindList(uiComboBox16, Enumerable.Range(0, 6).Select(v => v * 10), v => v.ToString());
-            BindList(uiComboBox17, Enumerable.Range(0, 24), v => v.ToString());
-            BindList(uiComboBox18, Enumerable.Range(0, 60), v => v.ToString());
+            BindList(uiComboBox11, ListOf(Enumerable.Range(0, 24), v => v.ToString()));
+            BindList(uiComboBox15, ListOf(Enumerable.Range(0, 60), v => v.ToString()));
+            BindList(uiComboBox16, ListOf(Enumerable.Range(0, 6).Select(v => v * 10), v => v.ToString()));
+            BindList(uiComboBox17, ListOf(Enumerable.Range(0, 24), v => v.ToString()));
+            BindList(uiComboBox18, ListOf(Enumerable.Range(0, 60), v => v.ToString()));
             string[] startModes = { "", "Button", "Software", "", "Timed Start" };
-            BindList(uiComboBox10, new[] { 1, 2, 4 }, v => startModes[v]);
+            BindList(uiComboBox10, ListOf(new[] { 1, 2, 4 }, v => startModes[v]));
             string[] timeFormats = { "MM/dd/yy", "dd/MM/yy", "yy/MM/dd" };
-            BindList(uiComboBox1, new[] { 0, 1, 2 }, v => timeFormats[v]);
-            BindList(uiComboBox3, new[] { 0, 1 }, v => v == 0 ? "PDF" : "CSV");
-            BindList(uiComboBox14, new[] { 1, 2 }, v => v == 1 ? "Inner" : "External");
+            BindList(uiComboBox1, ListOf(new[] { 0, 1, 2 }, v => timeFormats[v]));
+            BindList(uiComboBox3, ListOf(new[] { 0, 1 }, v => v == 0 ? "PDF" : "CSV"));
+            BindList(uiComboBox14, ListOf(new[] { 1, 2 }, v => v == 1 ? "Inner" : "External"));
             foreach (var row in AlarmRows)
-                BindList(row.Type, new[] { 16, 32 }, v => v == 16 ? "Single" : "Cumulative");
-            uiComboBox2.DisplayMember = "Text";
-            uiComboBox2.ValueMember = "Value";
-            uiComboBox2.DataSource = ControlsHelper.GetAllTimeZone();
-            uiComboBox2.SelectedItem = null;
+                BindList(row.Type, ListOf(new[] { 16, 32 }, v => v == 16 ? "Single" : "Cumulative"));
+            BindList(uiComboBox2, ControlsHelper.GetAllTimeZone());
             SetAllButtonEnabled(1);
             timer1.Enabled = true;
         }
 
-        private static void BindList(UIComboBox comboBox, IEnumerable<int> values, Func<int, string> text)
+        private static DataTable ListOf(IEnumerable<int> values, Func<int, string> text)
         {
             DataTable table = new DataTable();
             table.Columns.Add("Value", typeof(int));
             table.Columns.Add("Text");
             foreach (int value in values)
                 table.Rows.Add(value, text(value));
+            return table;
+        }
+
+        private static void BindList(UIComboBox comboBox, DataTable table)
+        {
             comboBox.DisplayMember = "Text";
             comboBox.ValueMember = "Value";
             comboBox.DataSource = table;
