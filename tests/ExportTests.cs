@@ -29,6 +29,7 @@ namespace LoggerApp.Tests
                 Ui.WaitFor(() => Application.OpenForms.OfType<Export>().Any(f => f.Visible), "the export dialog");
                 Export dialog = Ui.Run(() => Application.OpenForms.OfType<Export>().First());
                 Assert.Equal(language == "zh-CN" ? "导出" : "Export", Ui.Run(() => dialog.Text));
+                Assert.Equal(language == "zh-CN" ? "关闭" : "Close", Ui.Run(() => dialog.Controls.Find("btnCancel", true)[0].Text));
                 object[] args = method == "PDF" ? new object[] { path, path } : new object[] { path };
                 string name = method == "PDF" ? (language == "zh-CN" ? "ExportCNPDF" : "ExportPDF")
                     : "ExportDataTo" + method + (language == "zh-CN" ? "CN" : "");
