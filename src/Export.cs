@@ -885,10 +885,17 @@ namespace Sunny.UI.Demo
             {
                 LoggerAdvance.AddLog(ex.Message, "Exception", "", false);
                 UIMessageBox.ShowError(Common.LanguageHelper.GetPageTxt(FMain.CurrLanguage, "ExportTxt", "ExportResultF"), false, false);
-                document.Close();
-                pdfWriter.Close();
                 // Closing first releases the file so the partial PDF can be deleted. A failed
-                // export removes what it had written.
+                // export removes what it had written. An exception inside an open text block
+                // makes the close throw on unbalanced text operators, so the stream is closed
+                // here as well.
+                try
+                {
+                    document.Close();
+                    pdfWriter.Close();
+                }
+                catch (Exception) { }
+                fs.Close();
                 if (File.Exists(PdfSavePath)) File.Delete(PdfSavePath);
             }
         }
@@ -1472,8 +1479,13 @@ namespace Sunny.UI.Demo
             {
                 LoggerAdvance.AddLog(ex.Message, "Exception", "", false);
                 UIMessageBox.ShowError(Common.LanguageHelper.GetPageTxt(FMain.CurrLanguage, "ExportTxt", "ExportResultF"), false, false);
-                document.Close();
-                pdfWriter.Close();
+                try
+                {
+                    document.Close();
+                    pdfWriter.Close();
+                }
+                catch (Exception) { }
+                fs.Close();
                 if (File.Exists(PdfSavePath)) File.Delete(PdfSavePath);
             }
         }

@@ -507,6 +507,7 @@ namespace Sunny.UI.Demo
                     DBHelper.SqLiteExt.DeleteByWhere<RecordSaveModel>(" where GroupID = " + groupID);
                     SqLiteExt.Insert(recordSave);
                     LoggerAdvance.AddLog("End Save Record", "Log");
+                    newRecordIsSave = true;
                 }
                 catch (System.Exception e)
                 {
@@ -514,9 +515,8 @@ namespace Sunny.UI.Demo
                 }
                 
                 #endregion
-                // This is set even when the save above failed, because the exception is only
-                // logged.
-                newRecordIsSave = true;
+                // newRecordIsSave is set only when every write above succeeded, so a failed
+                // save leaves the export disabled.
                 SetAllButtonEnabled(1);
                 this.timer2.Enabled = false;
             }

@@ -588,9 +588,9 @@ namespace Sunny.UI.Demo
             //工作天数
             int workDays = int.Parse(uiTextBox11.Text.Trim());
             // Work days outside 1 to 400 are sent as 0190, which is 400 days, as a 2-byte
-            // big-endian value.
+            // big-endian value. The checksum adds the bytes that are sent.
             string workDaysHex = (workDays <= 400 && workDays >= 1) ? workDays.ToString("X").PadLeft(4, '0') : "0190";
-            byte[] workDaysBytes = BitConverter.GetBytes(workDays);
+            byte[] workDaysBytes = BitConverter.GetBytes(Convert.ToInt32(workDaysHex, 16));
             string recordCountReserved = "FFFFFFFF";
 
             //记录间隔
@@ -650,8 +650,8 @@ namespace Sunny.UI.Demo
             string alarmSign = "01";
             string alarmHigh = "FF";
             string alarmLow = "FF";
-            // Only record type 0 alarms set the base temperature limits. Slots 0–3 are upper and
-            // slots 4–5 are lower.
+            // Only record type 0 alarms set the base temperature limits. GetCurrWarningSet numbers
+            // the rows 1–6: 1–3 are upper and 4–6 are lower.
             List<AlarmConfigBase> temperatureAlarms = GetCurrWarningSet().FindAll(w => w.RecordType == 0);
             if (temperatureAlarms.Count > 0)
             {

@@ -29,6 +29,15 @@ namespace LoggerApp.Tests
             }
         }
 
+        private static void RenameTable(string from, string to)
+        {
+            using (SqliteConnection connection = new SqliteConnection("Data Source=" + Path.Combine(Ui.Folder, "LoggerData.db")))
+            {
+                connection.Open();
+                new SqliteCommand("ALTER TABLE " + from + " RENAME TO " + to, connection).ExecuteNonQuery();
+            }
+        }
+
         [Fact]
         public void ReadingTheSampleLoggerFillsThePageAndSavesTheTrip()
         {
@@ -66,6 +75,20 @@ namespace LoggerApp.Tests
             Assert.Equal(1, Count("RecordGroup", groupID));
             Assert.Equal(3, Count("AlarmConfig", groupID));
             Assert.Equal(1, Count("RecordSaveModel", groupID));
+
+            // A write that fails leaves the trip unsaved, so it cannot be exported.
+            RenameTable("RecordSaveModel", "RecordSaveAside");
+            try
+            {
+                Ui.Plug(Ui.Sample(), false);
+                Ui.WaitFor(() => FMain.newGroup.GroupID == groupID, "the trip to be downloaded");
+                Assert.False((bool)Ui.Run(() => Ui.Get(Ui.Page, "newRecordIsSave")));
+                Assert.False(Ui.Run(() => Ui.Control<Button>("uiButton2").Enabled));
+            }
+            finally
+            {
+                RenameTable("RecordSaveAside", "RecordSaveModel");
+            }
         }
 
         [Fact]
