@@ -18,11 +18,17 @@ namespace LoggerApp.Tests
     {
         private static string Text(string name) => Ui.Run(() => Ui.Control<Control>(name).Text);
 
+        private static SqliteConnection OpenDatabase()
+        {
+            SqliteConnection connection = new SqliteConnection("Data Source=" + Path.Combine(Ui.Folder, "LoggerData.db"));
+            connection.Open();
+            return connection;
+        }
+
         private static long Count(string table, long groupID)
         {
-            using (SqliteConnection connection = new SqliteConnection("Data Source=" + Path.Combine(Ui.Folder, "LoggerData.db")))
+            using (SqliteConnection connection = OpenDatabase())
             {
-                connection.Open();
                 SqliteCommand command = new SqliteCommand("SELECT COUNT(*) FROM " + table + " WHERE GroupID = @id", connection);
                 command.Parameters.AddWithValue("@id", groupID);
                 return (long)command.ExecuteScalar();
@@ -31,9 +37,8 @@ namespace LoggerApp.Tests
 
         private static void RenameTable(string from, string to)
         {
-            using (SqliteConnection connection = new SqliteConnection("Data Source=" + Path.Combine(Ui.Folder, "LoggerData.db")))
+            using (SqliteConnection connection = OpenDatabase())
             {
-                connection.Open();
                 new SqliteCommand("ALTER TABLE " + from + " RENAME TO " + to, connection).ExecuteNonQuery();
             }
         }
