@@ -58,7 +58,7 @@ namespace Sunny.UI.Demo
                 FMain.newGroup.TimeZone = baseModel.TimeZone;
                 FMain.newGroup.TripDes = tripDescription.Trim('\0');
                 FMain.newGroup.TemperatureUnit = baseModel.TemperatureUnit;
-                FMain.newGroup.StartTime = @start;
+                FMain.newGroup.StartTime = start;
                 FMain.newGroup.EndTime = end;
                 FMain.newGroup.RecordCount = groupRecordCount;
                 FMain.newGroup.RecordPeriods = recordTimeSpan.TotalSeconds;
@@ -69,7 +69,6 @@ namespace Sunny.UI.Demo
                 FMain.newGroup.DocumentMode = (baseModel.DeviceState == 0xFC || baseModel.DeviceState == 0x2)
                         ? 1
                         : 2;
-#region
                 try
                 {
 
@@ -89,11 +88,10 @@ namespace Sunny.UI.Demo
                         Records = string.Join("$", recordStr)
                     };
                 }
-                catch (System.Exception exception)
+                catch (Exception exception)
                 {
                     LoggerAdvance.AddLog("Save Record Exception " + exception.Message, "Log");
                 }
-                #endregion
                 //温度
                 var tempRecordList = FMain.newRecordList.Where(record =>
                     record.Temperature != pauseVal && record.Temperature != wrongVal &&
@@ -118,14 +116,13 @@ namespace Sunny.UI.Demo
                         Q = Q + Math.Exp(-10000 / (rd.Temperature + 273.1));
                     }
 
-                    var tempKinticAvg = -10000 / (Math.Log(Q / n)) - 273.1;
-                    var tempKinticAvgStr = (float)tempKinticAvg;
+                    var tempKinticAvg = (float)(-10000 / Math.Log(Q / n) - 273.1);
 
                     //温度
                     FMain.newGroup.MaxTemperature = tempRecordMax;
                     FMain.newGroup.MinTemperature = tempRecordMin;
                     FMain.newGroup.AvgTemperature = tempRecordAvg;
-                    FMain.newGroup.AvgKinticTemperature = tempKinticAvgStr;
+                    FMain.newGroup.AvgKinticTemperature = tempKinticAvg;
 
                     //湿度
                     var humiRecordMax = 0f;
@@ -164,35 +161,35 @@ namespace Sunny.UI.Demo
                         FMain.newGroup.AvgTemperature =
                             (StringHelper.C2F(float.Parse(StringHelper.GetStrValue(tempRecordAvg))));
                         FMain.newGroup.AvgKinticTemperature =
-                            (StringHelper.C2F(float.Parse(StringHelper.GetStrValue(tempKinticAvgStr))));
+                            (StringHelper.C2F(float.Parse(StringHelper.GetStrValue(tempKinticAvg))));
                     }
                     // Unit suffix for the labels is taken from the radio button captions: button 7
                     // for Celsius and button 8 for Fahrenheit.
-                    string wd = baseModel.TemperatureUnit == 0
-                        ? ((Control)this.uiRadioButton7).Text
-                        : ((Control)this.uiRadioButton8).Text;
+                    string tempUnit = baseModel.TemperatureUnit == 0
+                        ? uiRadioButton7.Text
+                        : uiRadioButton8.Text;
 
-                    ((Control)this.uiMarkLabel19).Text =
+                    uiMarkLabel19.Text =
                         (recordTimeSpan.Days > 0 ? recordTimeSpan.Days.ToString() + "D " : "")
-                        + (recordTimeSpan.Hours).ToString() + "H "
-                        + (recordTimeSpan.Minutes).ToString() + "M ";
-                    ((Control)this.uiMarkLabel22).Text =
-                        StringHelper.GetStrValue(FMain.newGroup.MaxTemperature) + wd;
-                    ((Control)this.uiMarkLabel23).Text =
-                        StringHelper.GetStrValue(FMain.newGroup.MinTemperature) + wd;
-                    ((Control)this.uiMarkLabel24).Text =
-                        StringHelper.GetStrValue(FMain.newGroup.AvgTemperature) + wd;
-                    ((Control)this.uiMarkLabel25).Text =
-                        StringHelper.GetStrValue(FMain.newGroup.AvgKinticTemperature) + wd;
+                        + recordTimeSpan.Hours.ToString() + "H "
+                        + recordTimeSpan.Minutes.ToString() + "M ";
+                    uiMarkLabel22.Text =
+                        StringHelper.GetStrValue(FMain.newGroup.MaxTemperature) + tempUnit;
+                    uiMarkLabel23.Text =
+                        StringHelper.GetStrValue(FMain.newGroup.MinTemperature) + tempUnit;
+                    uiMarkLabel24.Text =
+                        StringHelper.GetStrValue(FMain.newGroup.AvgTemperature) + tempUnit;
+                    uiMarkLabel25.Text =
+                        StringHelper.GetStrValue(FMain.newGroup.AvgKinticTemperature) + tempUnit;
 
                     if (FMain.newGroup.CollectionType > 0)
                     {
-                        ((Control)this.uiMarkLabel3).Text = StringHelper.GetStrValue(FMain.newGroup.MaxHumidity) + "%";
-                        ((Control)this.uiMarkLabel2).Text = StringHelper.GetStrValue(FMain.newGroup.MinHumidity) + "%";
-                        ((Control)this.uiMarkLabel4).Text = StringHelper.GetStrValue(FMain.newGroup.AvgHumidity) + "%";
+                        uiMarkLabel3.Text = StringHelper.GetStrValue(FMain.newGroup.MaxHumidity) + "%";
+                        uiMarkLabel2.Text = StringHelper.GetStrValue(FMain.newGroup.MinHumidity) + "%";
+                        uiMarkLabel4.Text = StringHelper.GetStrValue(FMain.newGroup.AvgHumidity) + "%";
                     }
-                    ((Control)this.uiMarkLabel20).Text = start.ToString(currDateFormat);
-                    ((Control)this.uiMarkLabel21).Text = end.ToString(currDateFormat);
+                    uiMarkLabel20.Text = start.ToString(currDateFormat);
+                    uiMarkLabel21.Text = end.ToString(currDateFormat);
 
                     //温度单位
                     if (baseModel.TemperatureUnit == 1)
@@ -200,17 +197,17 @@ namespace Sunny.UI.Demo
                         // Converts the record list in place, so from here on the records hold the
                         // display unit. This runs after the statistics and before the alarm
                         // checks. Pause and error markers are left as they are.
-                        for (int i_2 = 0; i_2 < FMain.newRecordList.Count; i_2++)
+                        for (int i = 0; i < FMain.newRecordList.Count; i++)
                         {
-                            float itemTemp = FMain.newRecordList[i_2].Temperature;
+                            float itemTemp = FMain.newRecordList[i].Temperature;
                             if (itemTemp != pauseVal && itemTemp != wrongVal)
-                                FMain.newRecordList[i_2].Temperature = StringHelper.C2F(itemTemp);
+                                FMain.newRecordList[i].Temperature = StringHelper.C2F(itemTemp);
                         }
                     }
                     LoggerAdvance.AddLog("Calculation Complete", "Log");
                     //报警
-                    ((Control)this.uiMarkLabel6).Text = "";
-                    ((Control)this.uiMarkLabel26).Text = "";
+                    uiMarkLabel6.Text = "";
+                    uiMarkLabel26.Text = "";
                     // Limits default to 0. They are only meaningful when flag says the matching
                     // limit exists.
                     var thVal = 0;
@@ -268,12 +265,12 @@ namespace Sunny.UI.Demo
 
                     if (thList.Count > 0)
                     {
-                        ((Control)this.uiMarkLabel26).Text = start.AddSeconds(thList[0].ID * secondInterval).ToString(currDateFormat);
+                        uiMarkLabel26.Text = start.AddSeconds(thList[0].ID * secondInterval).ToString(currDateFormat);
                         FMain.newGroup.TempFirstOverLimit = thList[0].ID;
                     }
                     else
                     {
-                        ((Control)this.uiMarkLabel26).Text = "";
+                        uiMarkLabel26.Text = "";
                     }
 
                     if (FMain.newGroup.CollectionType > 0)
@@ -317,12 +314,12 @@ namespace Sunny.UI.Demo
 
                         if (hsList.Count > 0)
                         {
-                            ((Control)this.uiMarkLabel6).Text = start.AddSeconds(hsList[0].ID * secondInterval).ToString(currDateFormat);
+                            uiMarkLabel6.Text = start.AddSeconds(hsList[0].ID * secondInterval).ToString(currDateFormat);
                             FMain.newGroup.HumiFirstOverLimit = hsList[0].ID;
                         }
                         else
                         {
-                            ((Control)this.uiMarkLabel6).Text = "";
+                            uiMarkLabel6.Text = "";
                         }
                     }
                     LoggerAdvance.AddLog("First Alarm Complete", "Log");
@@ -332,115 +329,115 @@ namespace Sunny.UI.Demo
                     {
                         // msg35 is expected to hold two comma-separated texts: [0] is shown when
                         // the alarm fires and [1] when it does not.
-                        string[] states = Common.LanguageHelper.GetTips("msg35").Split(",".ToArray());
-                        if (((CheckBox)this.uiCheckBox1).Checked)
+                        string[] states = LanguageHelper.GetTips("msg35").Split(',');
+                        if (uiCheckBox1.Checked)
                         {
                             // Each checked box adds one alarm configuration, numbered 1 to 6, with
                             // its computed duration, count and status. Any one that fires marks
                             // the whole group as alarmed.
                             AlarmConfig ac = GetAWarningSet(1, uiRadioButton11, uiTextBox14, uiComboBox4, uiTextBox15, uiTextBox16);
-                            OverrunModel oerrunModel = GetOverrun(ac);
-                            ((Control)this.uiLabel68).Text =
-                                Common.StringHelper.GetString4Second(oerrunModel.Duration, 0);
-                            ((Control)this.uiLabel69).Text =
-                                oerrunModel.Times > 0 ? oerrunModel.Times.ToString() : "";
-                            ((Control)this.uiLabel70).Text =
-                                oerrunModel.Warning ? states[0] : states[1];
-                            if (oerrunModel.Warning)
+                            OverrunModel overrunModel = GetOverrun(ac);
+                            uiLabel68.Text =
+                                StringHelper.GetString4Second(overrunModel.Duration, 0);
+                            uiLabel69.Text =
+                                overrunModel.Times > 0 ? overrunModel.Times.ToString() : "";
+                            uiLabel70.Text =
+                                overrunModel.Warning ? states[0] : states[1];
+                            if (overrunModel.Warning)
                                 FMain.newGroup.IsAlarm = 1;
-                            ac.OverLimitDuration = oerrunModel.Duration;
-                            ac.OverLimitTimes = oerrunModel.Times;
-                            ac.AlarmStatus = oerrunModel.Warning ? 1 : 0;
+                            ac.OverLimitDuration = overrunModel.Duration;
+                            ac.OverLimitTimes = overrunModel.Times;
+                            ac.AlarmStatus = overrunModel.Warning ? 1 : 0;
                             acList.Add(ac);
                         }
 
-                        if (((CheckBox)this.uiCheckBox2).Checked)
+                        if (uiCheckBox2.Checked)
                         {
                             AlarmConfig ac = GetAWarningSet(2, uiRadioButton14, uiTextBox8, uiComboBox5, uiTextBox22, uiTextBox21);
-                            OverrunModel oerrunModel = GetOverrun(ac);
-                            ((Control)this.uiLabel71).Text =
-                                Common.StringHelper.GetString4Second(oerrunModel.Duration, 0);
-                            ((Control)this.uiLabel72).Text =
-                                oerrunModel.Times > 0 ? oerrunModel.Times.ToString() : "";
-                            ((Control)this.uiLabel73).Text =
-                                oerrunModel.Warning ? states[0] : states[1];
-                            if (oerrunModel.Warning)
+                            OverrunModel overrunModel = GetOverrun(ac);
+                            uiLabel71.Text =
+                                StringHelper.GetString4Second(overrunModel.Duration, 0);
+                            uiLabel72.Text =
+                                overrunModel.Times > 0 ? overrunModel.Times.ToString() : "";
+                            uiLabel73.Text =
+                                overrunModel.Warning ? states[0] : states[1];
+                            if (overrunModel.Warning)
                                 FMain.newGroup.IsAlarm = 1;
-                            ac.OverLimitDuration = oerrunModel.Duration;
-                            ac.OverLimitTimes = oerrunModel.Times;
-                            ac.AlarmStatus = oerrunModel.Warning ? 1 : 0;
+                            ac.OverLimitDuration = overrunModel.Duration;
+                            ac.OverLimitTimes = overrunModel.Times;
+                            ac.AlarmStatus = overrunModel.Warning ? 1 : 0;
                             acList.Add(ac);
                         }
 
-                        if (((CheckBox)this.uiCheckBox3).Checked)
+                        if (uiCheckBox3.Checked)
                         {
                             AlarmConfig ac = GetAWarningSet(3, uiRadioButton16, uiTextBox17, uiComboBox6, uiTextBox24, uiTextBox23);
-                            OverrunModel oerrunModel = GetOverrun(ac);
-                            ((Control)this.uiLabel74).Text =
-                                Common.StringHelper.GetString4Second(oerrunModel.Duration, 0);
-                            ((Control)this.uiLabel75).Text =
-                                oerrunModel.Times > 0 ? oerrunModel.Times.ToString() : "";
-                            ((Control)this.uiLabel76).Text =
-                                oerrunModel.Warning ? states[0] : states[1];
-                            if (oerrunModel.Warning)
+                            OverrunModel overrunModel = GetOverrun(ac);
+                            uiLabel74.Text =
+                                StringHelper.GetString4Second(overrunModel.Duration, 0);
+                            uiLabel75.Text =
+                                overrunModel.Times > 0 ? overrunModel.Times.ToString() : "";
+                            uiLabel76.Text =
+                                overrunModel.Warning ? states[0] : states[1];
+                            if (overrunModel.Warning)
                                 FMain.newGroup.IsAlarm = 1;
-                            ac.OverLimitDuration = oerrunModel.Duration;
-                            ac.OverLimitTimes = oerrunModel.Times;
-                            ac.AlarmStatus = oerrunModel.Warning ? 1 : 0;
+                            ac.OverLimitDuration = overrunModel.Duration;
+                            ac.OverLimitTimes = overrunModel.Times;
+                            ac.AlarmStatus = overrunModel.Warning ? 1 : 0;
                             acList.Add(ac);
                         }
 
-                        if (((CheckBox)this.uiCheckBox4).Checked)
+                        if (uiCheckBox4.Checked)
                         {
                             AlarmConfig ac = GetAWarningSet(4, uiRadioButton18, uiTextBox18, uiComboBox7, uiTextBox26, uiTextBox25);
-                            OverrunModel oerrunModel = GetOverrun(ac);
-                            ((Control)this.uiLabel77).Text =
-                                Common.StringHelper.GetString4Second(oerrunModel.Duration, 0);
-                            ((Control)this.uiLabel78).Text =
-                                oerrunModel.Times > 0 ? oerrunModel.Times.ToString() : "";
-                            ((Control)this.uiLabel79).Text =
-                                oerrunModel.Warning ? states[0] : states[1];
-                            if (oerrunModel.Warning)
+                            OverrunModel overrunModel = GetOverrun(ac);
+                            uiLabel77.Text =
+                                StringHelper.GetString4Second(overrunModel.Duration, 0);
+                            uiLabel78.Text =
+                                overrunModel.Times > 0 ? overrunModel.Times.ToString() : "";
+                            uiLabel79.Text =
+                                overrunModel.Warning ? states[0] : states[1];
+                            if (overrunModel.Warning)
                                 FMain.newGroup.IsAlarm = 1;
-                            ac.OverLimitDuration = oerrunModel.Duration;
-                            ac.OverLimitTimes = oerrunModel.Times;
-                            ac.AlarmStatus = oerrunModel.Warning ? 1 : 0;
+                            ac.OverLimitDuration = overrunModel.Duration;
+                            ac.OverLimitTimes = overrunModel.Times;
+                            ac.AlarmStatus = overrunModel.Warning ? 1 : 0;
                             acList.Add(ac);
                         }
 
-                        if (((CheckBox)this.uiCheckBox5).Checked)
+                        if (uiCheckBox5.Checked)
                         {
                             AlarmConfig ac = GetAWarningSet(5, uiRadioButton20, uiTextBox19, uiComboBox8, uiTextBox28, uiTextBox27);
-                            OverrunModel oerrunModel = GetOverrun(ac);
-                            ((Control)this.uiLabel80).Text =
-                                Common.StringHelper.GetString4Second(oerrunModel.Duration, 0);
-                            ((Control)this.uiLabel81).Text =
-                                oerrunModel.Times > 0 ? oerrunModel.Times.ToString() : "";
-                            ((Control)this.uiLabel82).Text =
-                                oerrunModel.Warning ? states[0] : states[1];
-                            if (oerrunModel.Warning)
+                            OverrunModel overrunModel = GetOverrun(ac);
+                            uiLabel80.Text =
+                                StringHelper.GetString4Second(overrunModel.Duration, 0);
+                            uiLabel81.Text =
+                                overrunModel.Times > 0 ? overrunModel.Times.ToString() : "";
+                            uiLabel82.Text =
+                                overrunModel.Warning ? states[0] : states[1];
+                            if (overrunModel.Warning)
                                 FMain.newGroup.IsAlarm = 1;
-                            ac.OverLimitDuration = oerrunModel.Duration;
-                            ac.OverLimitTimes = oerrunModel.Times;
-                            ac.AlarmStatus = oerrunModel.Warning ? 1 : 0;
+                            ac.OverLimitDuration = overrunModel.Duration;
+                            ac.OverLimitTimes = overrunModel.Times;
+                            ac.AlarmStatus = overrunModel.Warning ? 1 : 0;
                             acList.Add(ac);
                         }
 
-                        if (((CheckBox)this.uiCheckBox6).Checked)
+                        if (uiCheckBox6.Checked)
                         {
                             AlarmConfig ac = GetAWarningSet(6, uiRadioButton22, uiTextBox20, uiComboBox9, uiTextBox30, uiTextBox29);
-                            OverrunModel oerrunModel = GetOverrun(ac);
-                            ((Control)this.uiLabel83).Text =
-                                Common.StringHelper.GetString4Second(oerrunModel.Duration, 0);
-                            ((Control)this.uiLabel84).Text =
-                                oerrunModel.Times > 0 ? oerrunModel.Times.ToString() : "";
-                            ((Control)this.uiLabel85).Text =
-                                oerrunModel.Warning ? states[0] : states[1];
-                            if (oerrunModel.Warning)
+                            OverrunModel overrunModel = GetOverrun(ac);
+                            uiLabel83.Text =
+                                StringHelper.GetString4Second(overrunModel.Duration, 0);
+                            uiLabel84.Text =
+                                overrunModel.Times > 0 ? overrunModel.Times.ToString() : "";
+                            uiLabel85.Text =
+                                overrunModel.Warning ? states[0] : states[1];
+                            if (overrunModel.Warning)
                                 FMain.newGroup.IsAlarm = 1;
-                            ac.OverLimitDuration = oerrunModel.Duration;
-                            ac.OverLimitTimes = oerrunModel.Times;
-                            ac.AlarmStatus = oerrunModel.Warning ? 1 : 0;
+                            ac.OverLimitDuration = overrunModel.Duration;
+                            ac.OverLimitTimes = overrunModel.Times;
+                            ac.AlarmStatus = overrunModel.Warning ? 1 : 0;
                             acList.Add(ac);
                         }
 
@@ -492,24 +489,24 @@ namespace Sunny.UI.Demo
                 {
                     LoggerAdvance.AddLog("Start Save Group", "Log");
                     //清除重复数据
-                    DBHelper.SqLiteExt.DeleteByWhere<RecordGroup>(" where GroupID = " + groupID);
+                    SqLiteExt.DeleteByWhere<RecordGroup>(" where GroupID = " + groupID);
                     //组
                     SqLiteExt.Insert(FMain.newGroup);
                     LoggerAdvance.AddLog("Start Save AlarmConfig", "Log");
                     //报警/超限信息
-                    DBHelper.SqLiteExt.DeleteByWhere<AlarmConfig>(" where GroupID = " + groupID);
+                    SqLiteExt.DeleteByWhere<AlarmConfig>(" where GroupID = " + groupID);
                     // Alarm rows are written only after the group row. If the group insert throws,
                     // the later deletes and inserts are skipped and only the message is logged.
                     SqLiteExt.InsertBatch(FMain.alarmConfigList);
                     LoggerAdvance.AddLog("Save Success", "Log");
                     LoggerAdvance.AddLog("Start Save Record", "Log");
                     //记录
-                    DBHelper.SqLiteExt.DeleteByWhere<RecordSaveModel>(" where GroupID = " + groupID);
+                    SqLiteExt.DeleteByWhere<RecordSaveModel>(" where GroupID = " + groupID);
                     SqLiteExt.Insert(recordSave);
                     LoggerAdvance.AddLog("End Save Record", "Log");
                     newRecordIsSave = true;
                 }
-                catch (System.Exception e)
+                catch (Exception e)
                 {
                     LoggerAdvance.AddLog("Save All Data " + groupID + " " + e.Message, "Log");
                 }
@@ -529,24 +526,24 @@ namespace Sunny.UI.Demo
         /// </summary>
         public int CheckValueIsNormal(float value, float hValue, float lValue, int type)
         {
-            int strVal = 1;
+            int result = 1;
             switch (type)
             {
                 case 1:
-                    if (value > hValue) strVal = 0;
+                    if (value > hValue) result = 0;
                     break;
                 case 0:
-                    if (value > hValue || value < lValue) strVal = 0;
+                    if (value > hValue || value < lValue) result = 0;
                     break;
                 case -1:
-                    if (value < lValue) strVal = 0;
+                    if (value < lValue) result = 0;
                     break;
                 default:
-                    strVal = 1;
+                    result = 1;
                     break;
             }
 
-            return strVal;
+            return result;
         }
         #endregion
     }
