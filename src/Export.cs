@@ -369,16 +369,16 @@ namespace Sunny.UI.Demo
                         string c = (i + 1).ToString();
                         // Marks sit three per column, 165 pt apart, 10 pt per row. For example, i
                         // = 4 goes to x 210, y 648 and is labelled "5".
-                        cb.SetTextMatrix(45 + ((int)((float)i / 3)) * 165, 658 - i % 3 * 10);
+                        cb.SetTextMatrix(45 + i / 3 * 165, 658 - i % 3 * 10);
 
                         // Pause and error readings are shown by name instead of a value.
                         if (model.Temperature == pauseVal)
                         {
-                            cb.ShowText(c.ToString() + ": " + model.TheTime.ToString(currDateTimeFormat) + "  PAUSE");
+                            cb.ShowText(c + ": " + model.TheTime.ToString(currDateTimeFormat) + "  PAUSE");
                         }
                         else if (model.Temperature == wrongVal)
                         {
-                            cb.ShowText(c.ToString() + ": " + model.TheTime.ToString(currDateTimeFormat) + "  ERROR");
+                            cb.ShowText(c + ": " + model.TheTime.ToString(currDateTimeFormat) + "  ERROR");
                         }
                         else
                         {
@@ -386,15 +386,15 @@ namespace Sunny.UI.Demo
                             // other value shows both.
                             if (group.CollectionType == 0)
                             {
-                                cb.ShowText(c.ToString() + ": " + model.TheTime.ToString(currDateTimeFormat) + "  " + model.Temperature + currTempUnit);
+                                cb.ShowText(c + ": " + model.TheTime.ToString(currDateTimeFormat) + "  " + model.Temperature + currTempUnit);
                             }
                             else if (group.CollectionType == 1)
                             {
-                                cb.ShowText(c.ToString() + ": " + model.TheTime.ToString(currDateTimeFormat) + "  " + model.Humidity + HumiUnit);
+                                cb.ShowText(c + ": " + model.TheTime.ToString(currDateTimeFormat) + "  " + model.Humidity + HumiUnit);
                             }
                             else
                             {
-                                cb.ShowText(c.ToString() + ": " + model.TheTime.ToString(currDateTimeFormat) + "  " + model.Temperature + currTempUnit + "  " + model.Humidity + HumiUnit);
+                                cb.ShowText(c + ": " + model.TheTime.ToString(currDateTimeFormat) + "  " + model.Temperature + currTempUnit + "  " + model.Humidity + HumiUnit);
                             }
                         }
                     }
@@ -776,12 +776,11 @@ namespace Sunny.UI.Demo
 
                 }
 
-                long normalTime = 0;
                 // n normal readings span n - 1 intervals, and each one after the first adds an
                 // interval whether or not they are contiguous. For example, 10 readings at 300 s
                 // give 2700 s, printed as "00d00h45m00s". Zero readings give 0 rather than a
                 // negative span.
-                normalTime = (normalCount == 0 ? 0 : (normalCount - 1)) * group.RecordInterval;
+                long normalTime = (normalCount == 0 ? 0 : (normalCount - 1)) * group.RecordInterval;
                 TimeSpan normalTimeSpan = TimeSpan.FromSeconds(normalTime);
                 string normalTimeStr = (normalTimeSpan.Days < 10 ? normalTimeSpan.Days.ToString().PadLeft(2, '0') : normalTimeSpan.Days.ToString()) + "d"
                                                    + normalTimeSpan.Hours.ToString().PadLeft(2, '0') + "h"
@@ -835,11 +834,8 @@ namespace Sunny.UI.Demo
                 cb.LineTo(cep4.X, cep4.Y);
                 cb.Stroke();
 
-                MemoryStream ms = new MemoryStream();
-                Bitmap thisChartImg = theChartImg;
-                System.Drawing.Image theImg = thisChartImg;
                 // The chart bitmap is embedded as PNG.
-                iTextSharp.text.Image image = iTextSharp.text.Image.GetInstance(theImg, ImageFormat.Png);
+                iTextSharp.text.Image image = iTextSharp.text.Image.GetInstance(theChartImg, ImageFormat.Png);
                 // Width is the A4 width less 30 (about 565 pt) and height 270. At (15, 135) the
                 // chart spans y 135–405, below the frame at 430 and above the footer.
                 image.ScaleAbsolute(PageSize.A4.Width - 30, 270);//大小
@@ -1018,29 +1014,29 @@ namespace Sunny.UI.Demo
                     {
                         Models.RecordModel4Export model = recordList.Find(r => r.ID == mID.ToString());
                         string c = (i + 1).ToString();
-                        cb.SetTextMatrix(45 + ((int)((float)i / 3)) * 165, 658 - i % 3 * 10);
+                        cb.SetTextMatrix(45 + i / 3 * 165, 658 - i % 3 * 10);
 
                         if (model.Temperature == pauseVal)
                         {
-                            cb.ShowText(c.ToString() + ": " + model.TheTime.ToString(currDateTimeFormat) + "  PAUSE");
+                            cb.ShowText(c + ": " + model.TheTime.ToString(currDateTimeFormat) + "  PAUSE");
                         }
                         else if (model.Temperature == wrongVal)
                         {
-                            cb.ShowText(c.ToString() + ": " + model.TheTime.ToString(currDateTimeFormat) + "  ERROR");
+                            cb.ShowText(c + ": " + model.TheTime.ToString(currDateTimeFormat) + "  ERROR");
                         }
                         else
                         {
                             if (group.CollectionType == 0)
                             {
-                                cb.ShowText(c.ToString() + ": " + model.TheTime.ToString(currDateTimeFormat) + "  " + model.Temperature + currTempUnit);
+                                cb.ShowText(c + ": " + model.TheTime.ToString(currDateTimeFormat) + "  " + model.Temperature + currTempUnit);
                             }
                             else if (group.CollectionType == 1)
                             {
-                                cb.ShowText(c.ToString() + ": " + model.TheTime.ToString(currDateTimeFormat) + "  " + model.Humidity + HumiUnit);
+                                cb.ShowText(c + ": " + model.TheTime.ToString(currDateTimeFormat) + "  " + model.Humidity + HumiUnit);
                             }
                             else
                             {
-                                cb.ShowText(c.ToString() + ": " + model.TheTime.ToString(currDateTimeFormat) + "  " + model.Temperature + currTempUnit + "  " + model.Humidity + HumiUnit);
+                                cb.ShowText(c + ": " + model.TheTime.ToString(currDateTimeFormat) + "  " + model.Temperature + currTempUnit + "  " + model.Humidity + HumiUnit);
                             }
                         }
                     }
@@ -1389,8 +1385,7 @@ namespace Sunny.UI.Demo
 
                 }
 
-                long normalTime = 0;
-                normalTime = (normalCount == 0 ? 0 : (normalCount - 1)) * group.RecordInterval;
+                long normalTime = (normalCount == 0 ? 0 : (normalCount - 1)) * group.RecordInterval;
                 TimeSpan normalTimeSpan = TimeSpan.FromSeconds(normalTime);
                 string normalTimeStr = (normalTimeSpan.Days < 10 ? normalTimeSpan.Days.ToString().PadLeft(2, '0') : normalTimeSpan.Days.ToString()) + "d"
                                                    + normalTimeSpan.Hours.ToString().PadLeft(2, '0') + "h"
@@ -1439,10 +1434,7 @@ namespace Sunny.UI.Demo
                 cb.LineTo(cep4.X, cep4.Y);
                 cb.Stroke();
 
-                MemoryStream ms = new MemoryStream();
-                Bitmap thisChartImg = theChartImg;
-                System.Drawing.Image theImg = thisChartImg;
-                iTextSharp.text.Image image = iTextSharp.text.Image.GetInstance(theImg, ImageFormat.Png);
+                iTextSharp.text.Image image = iTextSharp.text.Image.GetInstance(theChartImg, ImageFormat.Png);
                 image.ScaleAbsolute(PageSize.A4.Width - 30, 270);//大小
                 image.SetAbsolutePosition(15, 135);//位置
                 document.Add(image);
@@ -1892,7 +1884,7 @@ namespace Sunny.UI.Demo
             savefileDialog1.FileName = group.DeviceNo;
             if (savefileDialog1.ShowDialog() == DialogResult.OK)
             {
-                string PDFfileName = savefileDialog1.FileName.ToString();
+                string PDFfileName = savefileDialog1.FileName;
                 // Any existing file at the chosen path is removed before the export writes it.
                 if (File.Exists(PDFfileName)) File.Delete(PDFfileName);
                 if (FMain.CurrLanguage == "zh-CN") ExportCNPDF(PDFfileName, PDFfileName);
@@ -1991,7 +1983,7 @@ namespace Sunny.UI.Demo
             // where that page covers them.
             StreamWriter sw = new StreamWriter(fs, Encoding.Default);
             // The date half of the format in capitals, e.g. "DD/MM/YY", heads the date column.
-            string dateStr = (currDateTimeFormat.ToUpper()).Split(' ')[0];
+            string dateStr = currDateTimeFormat.ToUpper().Split(' ')[0];
             try
             {
                 sw.Write("Data Report,");
@@ -2131,7 +2123,7 @@ namespace Sunny.UI.Demo
             if (FMain.CurrLanguage == "zh-CN") runTime = runTime.Replace("d", "天").Replace("h", "小时").Replace("m", "分钟");
             FileStream fs = new FileStream(fileName, System.IO.FileMode.Create);
             StreamWriter sw = new StreamWriter(fs, Encoding.Default);
-            string dateStr = (currDateTimeFormat.ToUpper()).Split(' ')[0];
+            string dateStr = currDateTimeFormat.ToUpper().Split(' ')[0];
 
             try
             {
@@ -2304,12 +2296,12 @@ namespace Sunny.UI.Demo
 
                 // Column widths 29, 15 and 20, plus 15 and 15 for humidity, must match the body
                 // rows below. The leading space lines up with the marker character on each row.
-                string head = " DateTime".PadRight(29, ' ') + ("Centigrade").PadRight(15, ' ') + ("Status").PadRight(20, ' ');
-                if (group.TemperatureUnit == 1) head = " DateTime".PadRight(29, ' ') + ("Fahrenheit").PadRight(15, ' ') + ("Status").PadRight(20, ' ');
+                string head = " DateTime".PadRight(29, ' ') + "Centigrade".PadRight(15, ' ') + "Status".PadRight(20, ' ');
+                if (group.TemperatureUnit == 1) head = " DateTime".PadRight(29, ' ') + "Fahrenheit".PadRight(15, ' ') + "Status".PadRight(20, ' ');
 
                 if (group.CollectionType > 0)
                 {
-                    head += ("Humidity").PadRight(15, ' ') + ("Status").PadRight(15, ' ');
+                    head += "Humidity".PadRight(15, ' ') + "Status".PadRight(15, ' ');
                 }
                 sw.WriteLine(head);
 
@@ -2354,7 +2346,7 @@ namespace Sunny.UI.Demo
                     // The status is padded to 6 first, then to the 20-wide column like the header.
                     currTempIsNormal = currTempIsNormal.PadRight(6, ' ');
                     tempBody = tempBody.PadRight(10, ' ');
-                    body = currentTime.PadRight(29, ' ') + (tempBody).PadRight(15, ' ') + (currTempIsNormal).PadRight(20, ' ');
+                    body = currentTime.PadRight(29, ' ') + tempBody.PadRight(15, ' ') + currTempIsNormal.PadRight(20, ' ');
 
                     if (group.CollectionType > 0)
                     {
@@ -2367,7 +2359,7 @@ namespace Sunny.UI.Demo
                         // A blank humidity value only occurs on pause and error rows; their
                         // humidity status is left empty too.
                         currHumiIsNormal = humiBody.Trim() == "" ? "" : currHumiIsNormal.PadRight(8, ' ');
-                        body = body + (humiBody).PadRight(15, ' ') + (currHumiIsNormal).PadRight(15, ' ');
+                        body = body + humiBody.PadRight(15, ' ') + currHumiIsNormal.PadRight(15, ' ');
                     }
                     sw.WriteLine(body);
                 }
@@ -2431,12 +2423,12 @@ namespace Sunny.UI.Demo
 
                 sw.WriteLine();
 
-                string head = " 日期时间".PadRight(29, ' ') + ("摄氏度").PadRight(15, ' ') + ("状态").PadRight(20, ' ');
-                if (group.TemperatureUnit == 1) head = " 日期时间".PadRight(29, ' ') + ("华氏度").PadRight(15, ' ') + ("状态").PadRight(20, ' ');
+                string head = " 日期时间".PadRight(29, ' ') + "摄氏度".PadRight(15, ' ') + "状态".PadRight(20, ' ');
+                if (group.TemperatureUnit == 1) head = " 日期时间".PadRight(29, ' ') + "华氏度".PadRight(15, ' ') + "状态".PadRight(20, ' ');
 
                 if (group.CollectionType > 0)
                 {
-                    head += ("湿度").PadRight(15, ' ') + ("状态").PadRight(15, ' ');
+                    head += "湿度".PadRight(15, ' ') + "状态".PadRight(15, ' ');
                 }
                 sw.WriteLine(head);
 
@@ -2478,7 +2470,7 @@ namespace Sunny.UI.Demo
 
                     currTempIsNormal = currTempIsNormal.PadRight(6, ' ');
                     tempBody = tempBody.PadRight(10, ' ');
-                    body = currentTime.PadRight(29, ' ') + (tempBody).PadRight(15, ' ') + (currTempIsNormal).PadRight(20, ' ');
+                    body = currentTime.PadRight(29, ' ') + tempBody.PadRight(15, ' ') + currTempIsNormal.PadRight(20, ' ');
 
                     if (group.CollectionType > 0)
                     {
@@ -2489,7 +2481,7 @@ namespace Sunny.UI.Demo
                         else currHumiIsNormal = "";
                         humiBody = humiBody.PadRight(10, ' ');
                         currHumiIsNormal = humiBody.Trim() == "" ? "" : currHumiIsNormal.PadRight(8, ' ');
-                        body = body + (humiBody).PadRight(15, ' ') + (currHumiIsNormal).PadRight(15, ' ');
+                        body = body + humiBody.PadRight(15, ' ') + currHumiIsNormal.PadRight(15, ' ');
                     }
                     sw.WriteLine(body);
                 }
@@ -2537,7 +2529,7 @@ namespace Sunny.UI.Demo
             shortDate = group.StartTime.ToString(currDateTimeFormat.Split(' ')[0]);
             // TemperatureUnit 0 is °C and any other value is °F.
             currTempUnit = group.TemperatureUnit == 0 ? TempUnit1 : TempUnit2;
-            ////温度
+            //温度
             List<Models.AlarmConfig> hList1 = alarmConfigList.FindAll(ws => ws.IsHeighAlarm == 1 && ws.RecordType == 0);
             // Of the high limits, the lowest is the one crossed first, so it becomes the flag
             // threshold. For example, highs 8, 10, 12 give thVal = 8.
@@ -2550,7 +2542,6 @@ namespace Sunny.UI.Demo
             // stay null, and CheckValueIsNormal never flags humidity.
             if (group.CollectionType > 0)
             {
-                List<Models.PackageRecordModel> ecord2list = new List<Models.PackageRecordModel>();
                 //湿度
                 List<Models.AlarmConfig> hList2 = alarmConfigList.FindAll(ws => ws.IsHeighAlarm == 1 && ws.RecordType == 1);
                 if (hList2.Count > 0) hhVal = hList2.OrderBy(th => th.ThresholdValue).FirstOrDefault().ThresholdValue;
@@ -2559,7 +2550,7 @@ namespace Sunny.UI.Demo
             }
 
 
-            ////温度
+            //温度
             if (thVal != null && tlVal != null)
                 normalCount = recordList.FindAll(r => r.Temperature < thVal && r.Temperature > tlVal).Count;
             else if (thVal != null && tlVal == null)
@@ -2575,8 +2566,7 @@ namespace Sunny.UI.Demo
         /// </summary>
         private static string ENToCN(string enFormat)
         {
-            string result = enFormat.Replace("dd", "日").Replace("MM", "月").Replace("yy", "年").Replace("HH", "时").Replace("mm", "分").Replace("ss", "秒");
-            return result;
+            return enFormat.Replace("dd", "日").Replace("MM", "月").Replace("yy", "年").Replace("HH", "时").Replace("mm", "分").Replace("ss", "秒");
         }
     }
 }
