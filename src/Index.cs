@@ -209,9 +209,8 @@ namespace Sunny.UI.Demo
                                 string minute = bytes[41].ToString().PadLeft(2, '0');
                                 string second = bytes[42].ToString().PadLeft(2, '0');
                                 DateTime utcNow = DateTime.UtcNow;
-                                int timeZone = baseModel.TimeZone;
                                 DateTime parsedTime = DateTime.MinValue;
-                                float zoneHours = GetHoursByTimeZone(timeZone);
+                                float zoneHours = GetHoursByTimeZone(baseModel.TimeZone);
                                 DateTime localNow = utcNow.AddHours(zoneHours);
                                 DateTime deviceDate = DateTime.MinValue;
                                 string shortFormat = FMain.standardDateTimeFormat.Replace("yyyy", "yy");
@@ -763,7 +762,7 @@ namespace Sunny.UI.Demo
             // The 46 data bytes are six 5-byte alarm slots (bytes 0–29) and two 8-byte password
             // blocks. Unused bytes stay FF.
             int dataLength = 46;
-            byte[] data = new byte[46];
+            byte[] data = new byte[dataLength];
             for (int n = 0; n < data.Length; n++)
                 data[n] = 0xFF;
 
