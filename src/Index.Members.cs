@@ -241,7 +241,7 @@ namespace Sunny.UI.Demo
             row.Minutes.Text = (alarm.AlarmDelay % 60).ToString();
         }
 
-        private void SendDownloadCommmand()
+        private void SendDownloadCommand()
         {
             device.write(StringHelper.strToHexBytes(downloadCommand));
         }

@@ -434,11 +434,11 @@ namespace Sunny.UI.Demo
 
         private void BindConfig()
         {
-            // BindCurrData and SendDownloadCommmand are run through Invoke.
+            // BindCurrData and SendDownloadCommand are run through Invoke.
             Invoke(new Action(BindCurrData));
             if (baseModel.RecordCount > 0)
             {
-                Invoke(new Action(SendDownloadCommmand));
+                Invoke(new Action(SendDownloadCommand));
             }
             else
             {
